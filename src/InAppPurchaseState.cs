@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Purchased is 0, so an unset state reads as Purchased.
+/// </summary>
+public enum InAppPurchaseState {
+	Purchased = 0,
+	Failed,
+	Deferred,
+	Restored
+}
