@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class ShopGoogleAnalytics : MonoBehaviour {
 
-    public static GoogleAnalyticsV3 googleAnalytics;
+    // The shop's tracker, which ShopHandler.Start finds.
+    public static GoogleAnalyticsV3 googleAnalytics { get { return ShopHandler.googleAnalytics; } }
 
 	// Use this for initialization
 	void Start () {
-        // The static field is not assigned in this class, so this logs only if something else set
-        // it.
+        // Logs once ShopHandler.Start has found the tracker.
         if (googleAnalytics)
         {
             googleAnalytics.LogScreen("Entered Shop");
@@ -19,7 +19,7 @@ public class ShopGoogleAnalytics : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Packs 1 to 3 each log a screen; any other value logs nothing. googleAnalytics must be set.
+    /// Packs 1 to 3 each log a screen; any other value logs nothing.
     /// </summary>
     public static void LogPurchase(int pack)
     {

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The base of the game's scripts; it adds nothing to MonoBehaviour.
+/// </summary>
+public class WizardBehaviour : MonoBehaviour
+{
+}
