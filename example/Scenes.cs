@@ -135,6 +135,7 @@ public static class Scenes
 		sign.key = "Sign1";
 		sign.fadeSpeed = 0.05f;
 		sign.speechBubbleSprite = sign.gameObject.AddComponent<SpriteRenderer>();
+		sign.speechBubbleSprite.color = new Color(1, 1, 1, 0);
 		sign.speechBubbleText = sign.gameObject.AddComponent<UnityEngine.UI.Text>();
 		sign.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
 		PoolSetup pools = Add<PoolSetup>("Pools");
