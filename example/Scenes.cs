@@ -61,8 +61,8 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A one-unit enemy whose trigger hurts the wizard; its ground layers are set as the inspector
-	/// sets them.
+	/// A one-unit enemy whose trigger hurts the wizard; its ground layers and shot are set as the
+	/// inspector sets them.
 	/// </summary>
 	public static T Enemy<T>(float x, float y = 0) where T : EnemyController
 	{
@@ -75,8 +75,11 @@ public static class Scenes
 		enemy.coinPrefab = Prefab<Rigidbody2D>("Coin");
 		enemy.particlesOnHitPrefab = enemy.particlesPrefab = Prefab<ParticleSystem>("Particles");
 		enemy.particlesOnHit = enemy.particlesOnDeath = true;
-		System.Reflection.FieldInfo ground = typeof(T).GetField("groundLayers");
-		if(ground != null) { ground.SetValue(enemy, (LayerMask)(1 << groundLayer)); }
+		foreach(System.Reflection.FieldInfo field in typeof(T).GetFields())
+		{
+			if(field.Name == "groundLayers") { field.SetValue(enemy, (LayerMask)(1 << groundLayer)); }
+			if(field.Name == "projectile") { field.SetValue(enemy, Projectile()); }
+		}
 		return enemy;
 	}
 
