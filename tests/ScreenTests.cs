@@ -206,8 +206,10 @@ public class ScreenTests : GameTest
 		Load("Shop");
 		ShopHandler shop = Find<ShopHandler>("Shop");
 		string output = Output(() => { shop.BuyCoinPack1(); shop.BuyCoinPack2(); shop.BuyCoinPack3(); });
-		Assert.Contains("refused: com.selrinex.pixel_wizard.pwcp1000", output);
-		Assert.Contains("refused: com.selrinex.pixel_wizard.pwcp10000", output);
+		Assert.Contains("pwcp1000\n", output);
+		Assert.Contains("pwcp5000\n", output);
+		Assert.Contains("pwcp10000\n", output);
+		Assert.Equal(3, output.Split("Purchase refused").Length - 1);
 		Engine.Step();
 		Assert.Equal(0, PixelData.coins);
 		Assert.Equal(0, PlayerPrefs.GetInt("payingUser"));
