@@ -71,7 +71,7 @@ public class EnemyController : WizardBehaviour
 	}
 	
 	/// <summary>
-	/// Hits while paused are ignored. Health may go below zero; any value of 0 or less kills.
+	/// Hits while paused are ignored. Health may go below zero; the hit that takes it to 0 or less kills.
 	/// </summary>
 	public void ApplyDamage(int damage)
 	{
@@ -90,7 +90,8 @@ public class EnemyController : WizardBehaviour
 			InstanceParticles(particlesOnHitPrefab);
 		}
 
-		if(health <= 0)
+		// Destroy is deferred, so a later hit in the same frame finds health already at or below zero.
+		if(health <= 0 && health + damage > 0)
 		{
 			// A boss must have its door assigned.
 			if(boss)
@@ -145,9 +146,9 @@ public class EnemyController : WizardBehaviour
 	{
 		if(a == null)
 		{
-			return false;
+			return true;
 		}
 
-		return true;
+		return false;
 	}
 }

@@ -45,9 +45,11 @@ public class EnemyTests : GameTest
 		Assert.Contains("Sound EnemyHurt", Output(() => slime.ApplyDamage(1)));
 		Assert.Equal(1, slime.health);
 		Assert.Equal(1, Count("Particles(Clone)"));
+		Assert.False(!slime);
 		slime.ApplyDamage(1);
 		Engine.Step();
 		Assert.True(slime == null);
+		Assert.True(!slime);
 		Assert.Equal(5, Count("Coin(Clone)"));
 		Assert.Equal(3, Count("Particles(Clone)"));
 		Engine.Run(1.1f);
